@@ -33,6 +33,9 @@ public class MapController : MonoBehaviour {
         racePathLenght = RacePathList.racePathList[RacePathList.selectedRacePath].RacePathLenght;
         screenLeftPoint = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).x;
         screenPointToRacePathRate = Screen.width / racePathLenght * 1f;
+        // Places the racers: the player where it stands, the opponents in lanes below it.
+        player.GetComponent<PlayerController>().PlayerInstantiationProcess(player.transform.position);
+        GetComponent<OpponentManager>().OpponentInstantiationProcess(player.transform.position, 4f);
     }
 
     void Update()

@@ -65,8 +65,8 @@ public class OpponentController : MonoBehaviour {
         {
             isAfterRaceFinishedProcessesComplete = true;
             isRaceFinished = true;
-            // Notifies the object tagged "Receiver", which PlayerController gives to the player's
-            // mount, so it can count opponents that finished first.
+            // Notifies the object tagged "Receiver", which PlayerController gives to its own
+            // object, so it can count opponents that finished first.
             GameObject.FindGameObjectWithTag("Receiver").SendMessage("OpponentFinished");
             StopAnimations();
         }

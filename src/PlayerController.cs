@@ -110,9 +110,9 @@ public class PlayerController : MonoBehaviour {
             }
         }
         playerMount.transform.parent = gameObject.transform;
-        // The "Receiver" tag lets OpponentController find this object and send OpponentFinished to
-        // it.
-        playerMount.tag = "Receiver";
+        // The "Receiver" tag lets OpponentController find this object, which holds
+        // OpponentFinished, and send it there.
+        gameObject.tag = "Receiver";
 
         playerRider = Instantiate(Resources.Load("RiderPrefabs/RiderHB") as GameObject, startingPos, Quaternion.identity) as GameObject;
         playerRider.transform.parent = playerMount.transform;
