@@ -23,11 +23,12 @@ static class Scenes
             Prefab("RiderPrefabs/Rider" + riderClass);
         }
         foreach (var path in RacePathList.racePathList.Select(p => "Paths/Icons/" + p.RacePathName)
-            .Concat(new[] { "Sprites/Background", "Sprites/SoundOn", "Sprites/SoundOff" })
+            .Concat(new[] { "Sprites/SoundOn", "Sprites/SoundOff" })
             .Concat(new[] { "flappyDandyAd", "ultrabasketAd" }.SelectMany(ad => new[] { 1, 2, 3 }.Select(i => "Ads/" + ad + i))))
         {
             Resources.Register(path, new Sprite("", 1, 1));
         }
+        Resources.Register("Sprites/Background", new Sprite("", 4, 3));
         foreach (var sound in new[] { "Garage", "Market", "Quit" })
         {
             Resources.Register("Sounds/" + sound, new AudioClip { length = 0.5f });
