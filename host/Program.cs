@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -69,14 +68,7 @@ static class Program
             {
                 return words[0] + " takes a number";
             }
-            try
-            {
-                method.Invoke(button.target, BindingFlags.DoNotWrapExceptions, null, takesNumber ? new object[] { number } : null, null);
-            }
-            catch (Exception e)
-            {
-                Debug.LogError(e);
-            }
+            Engine.Invoke(button.target, method, takesNumber ? new object[] { number } : null);
         }
         Frames(1);
         return State();

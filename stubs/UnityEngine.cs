@@ -51,11 +51,7 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            var source = (GameObject)(Object)original;
-            var copy = source.Clone();
-            copy.transform.position = source.transform.position;
-            Engine.Enable(copy);
-            return (T)(Object)copy;
+            return Instantiate(original, ((GameObject)(Object)original).transform.position, Quaternion.identity);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -307,8 +303,12 @@ namespace UnityEngine
         internal const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static bool building;
+        static readonly Dictionary<(Type, string), MethodInfo> lifeCycleMethods = new Dictionary<(Type, string), MethodInfo>();
 
-        internal static void Invoke(object target, MethodInfo method, params object[] arguments)
+        /// <summary>
+        /// Also for the host, to call a button's method as a script's.
+        /// </summary>
+        public static void Invoke(object target, MethodInfo method, params object[] arguments)
         {
             try
             {
@@ -323,7 +323,12 @@ namespace UnityEngine
 
         internal static void Call(MonoBehaviour behaviour, string methodName)
         {
-            var method = behaviour.GetType().GetMethod(methodName, Flags, null, Type.EmptyTypes, null);
+            // Looked up once per script and name, as Update is called every frame.
+            var key = (behaviour.GetType(), methodName);
+            if (!lifeCycleMethods.TryGetValue(key, out var method))
+            {
+                method = lifeCycleMethods[key] = key.Item1.GetMethod(methodName, Flags, null, Type.EmptyTypes, null);
+            }
             if (method != null)
             {
                 Invoke(behaviour, method);
