@@ -22,8 +22,8 @@ static class MountList
         public float MountQuestionEffectTime;
         public int MountPrice;
         /// <summary>
-        /// Kept exactly as passed, even when it has more than one letter. Only a single letter from
-        /// A to H selects a tier's limits.
+        /// Kept exactly as passed, e.g. "AB". Its first letter, from A to H, selects a tier's
+        /// limits.
         /// </summary>
         public string MountClass;
 
@@ -130,10 +130,10 @@ static class MountList
            MountPrice = mountPrice;
            MountClass = mountClass;
 
-            // The match is case-insensitive for single letters, so "a" and "A" select the same
-            // limits. Any other string, including a two-letter code such as "AA", matches no case.
-            // The mount then keeps every value as passed and nothing is logged.
-            switch(mountClass.ToUpper())
+            // The match is on the first letter and case-insensitive, so "a", "AA" and "AB" select
+            // the same limits. Any other string matches no case; the mount then keeps every value
+            // as passed and nothing is logged.
+            switch(mountClass.ToUpper().Substring(0, Math.Min(1, mountClass.Length)))
             {
                 case "A":
                     // Each check is an inclusive range with two sides: below the minimum snaps to
@@ -576,8 +576,7 @@ static class MountList
         classHMountList = new List<Mount>();
 
         #region Class A Mounts
-        // "default" passes 0 for the price. Whether any clamping happens depends on the class
-        // string matching a tier letter.
+        // "default" passes 0 for the price, which is tier A's minimum, so it is kept.
         classAMountList.Add(new Mount(0 , "Thor", 0.0340f, 1, 2.5f, default, "AA"));
         classAMountList.Add(new Mount(1 , "Beba", 0.0350f, 1, 2.5f, 2, "AA"));
         classAMountList.Add(new Mount(2, "Ragnar" , 0.0360f, 2, 2.5f, 4, "AB"));
@@ -680,8 +679,7 @@ static class MountList
         #region Class H Mounts
         classHMountList.Add(new Mount(28, "Thunder", 0.1000f, 9, 4.0f, 20000000, "HA"));
         classHMountList.Add(new Mount(29, "Zalmann", 0.1030f, 9, 4.0f, 30000000, "HA"));
-        // Difficulty 10 is passed here. It is stored as given unless the class string selects tier
-        // H's limits.
+        // Difficulty 10 is passed here. Tier H's limits store it as 9.
         classHMountList.Add(new Mount(30, "Pejotte", 0.1060f, 10, 4.0f, 40000000, "HB"));
         classHMountList.Add(new Mount(31, "Gogo", 0.1090f, 10, 4.0f, 60000000, "HB"));
 

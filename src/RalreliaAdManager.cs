@@ -109,5 +109,8 @@ public class RalreliaAdManager : MonoBehaviour {
         // The first image shows at once; Update then moves on every picChangeTreshold seconds.
         adImageBox.sprite = adImages[curImageIndex];
         curImageIndex++;
+        // Clamped as in Update, so a one-image ad still counts down and closes.
+        if (curImageIndex >= imageCount)
+            curImageIndex = imageCount-1;
     }
 }

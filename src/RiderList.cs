@@ -108,10 +108,10 @@ static class RiderList
             RiderIntelligence = riderIntelligence;
             RiderClass = riderClass;
 
-            // A null class string throws here. Only the exact single letters A to H, in either
-            // case, reach a clamping branch. Any other string, including a two-letter one such as
-            // "AA", goes to default and keeps its values unclamped.
-            switch (RiderClass.ToUpper())
+            // A null class string throws here. The first letter, A to H in either case, picks the
+            // clamping branch, so "AA" and "AB" are both class A. Any other string goes to default
+            // and keeps its values unclamped.
+            switch (RiderClass.ToUpper().Substring(0, Math.Min(1, RiderClass.Length)))
             {
                 case ("A"): // For Class A Riders
 

@@ -96,8 +96,9 @@ public class RaceTests
         PlayerPrefs.SetInt("SelectedMount", 15);
         Play.Open("RacePathSelection");
         Play.Run("RaceButton");
-        Assert.Equal(10, Play.Find<PlayerController>().selectedMountQuestionDifficulty);
-        Assert.InRange(Largest(), 11, 100);
+        // Pejotte is given difficulty 10; tier H's limits make it 9.
+        Assert.Equal(9, Play.Find<PlayerController>().selectedMountQuestionDifficulty);
+        Assert.InRange(Largest(), 11, 90);
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -70,19 +71,25 @@ public class TrackAndResultTests
         Assert.Equal("No interstitial was ready", calls[1].Value);
     }
 
-    [Fact]
-    public void TheInHouseAdCountsDownOffersItsExitFromThreeQuartersAndClosesAtZero()
+    [Theory]
+    [InlineData(3, 18, 13)]
+    [InlineData(1, 5, 4)]
+    public void TheInHouseAdCountsDownOffersItsExitFromThreeQuartersAndClosesAtZero(int images, int seconds, int exitFrom)
     {
         Play.Launch();
         PlayerPrefs.SetInt("GameOverCount", 2);
         Play.Open("GameOver");
-        var ad = Play.Find<RalreliaAdManager>().gameObject;
-        Assert.Equal("18", Play.Text("remainingTimeText"));
+        var manager = Play.Find<RalreliaAdManager>();
+        var ad = manager.gameObject;
+        ad.SetActive(false);
+        manager.adImages = manager.adImages.Take(images).ToArray();
+        ad.SetActive(true);
+        Assert.Equal(seconds.ToString(), Play.Text("remainingTimeText"));
 
-        int left = 18;
-        while (ad.activeSelf)
+        int left = seconds;
+        for (int half = 0; ad.activeSelf && half <= 2 * seconds + 2; half++)
         {
-            Assert.Equal(left <= 13, Play.Shown("exitButton"));
+            Assert.Equal(left <= exitFrom, Play.Shown("exitButton"));
             Play.Run("wait 0.5");
             if (ad.activeSelf)
             {
@@ -91,6 +98,7 @@ public class TrackAndResultTests
                 left = now;
             }
         }
+        Assert.False(ad.activeSelf);
         Assert.Equal(1, left);
         Assert.False(Play.Shown("exitButton"));
     }
