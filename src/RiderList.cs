@@ -31,66 +31,66 @@ static class RiderList
         public string RiderClass; // AA,AB,BA,BB,CA,CB,DA,DB, EA,EB,FA,FB,GA,GB,HA,HB
 
         // Class A
-        private float classAMinMinQuestionResponseTime = (float)0.8;
+        private float classAMinMinQuestionResponseTime = 0.8f;
         /// <summary>
         /// The response-time limits are the same in all eight classes. Only the intelligence limits
         /// change from class to class.
         /// </summary>
-        private float classAMaxMinQuestionResponseTime = (float)4.1;
-        private float classAMinMaxQuestionResponseTime = (float)2.5;
-        private float classAMaxMaxQuestionResponseTime = (float)6.2;
+        private float classAMaxMinQuestionResponseTime = 4.1f;
+        private float classAMinMaxQuestionResponseTime = 2.5f;
+        private float classAMaxMaxQuestionResponseTime = 6.2f;
         /// <summary>
         /// Intelligence limits step up by 10 per class, from A (20-30) to H (90-100).
         /// </summary>
         private int classAMinIntelligence = 20;
         private int classAMaxIntelligence = 30;
         // Class B
-        private float classBMinMinQuestionResponseTime = (float)0.8;
-        private float classBMaxMinQuestionResponseTime = (float)4.1;
-        private float classBMinMaxQuestionResponseTime = (float)2.5;
-        private float classBMaxMaxQuestionResponseTime = (float)6.2;
+        private float classBMinMinQuestionResponseTime = 0.8f;
+        private float classBMaxMinQuestionResponseTime = 4.1f;
+        private float classBMinMaxQuestionResponseTime = 2.5f;
+        private float classBMaxMaxQuestionResponseTime = 6.2f;
         private int classBMinIntelligence = 30;
         private int classBMaxIntelligence = 40;
         // Class C
-        private float classCMinMinQuestionResponseTime = (float)0.8;
-        private float classCMaxMinQuestionResponseTime = (float)4.1;
-        private float classCMinMaxQuestionResponseTime = (float)2.5;
-        private float classCMaxMaxQuestionResponseTime = (float)6.2;
+        private float classCMinMinQuestionResponseTime = 0.8f;
+        private float classCMaxMinQuestionResponseTime = 4.1f;
+        private float classCMinMaxQuestionResponseTime = 2.5f;
+        private float classCMaxMaxQuestionResponseTime = 6.2f;
         private int classCMinIntelligence = 40;
         private int classCMaxIntelligence = 50;
         // Class D
-        private float classDMinMinQuestionResponseTime = (float)0.8;
-        private float classDMaxMinQuestionResponseTime = (float)4.1;
-        private float classDMinMaxQuestionResponseTime = (float)2.5;
-        private float classDMaxMaxQuestionResponseTime = (float)6.2;
+        private float classDMinMinQuestionResponseTime = 0.8f;
+        private float classDMaxMinQuestionResponseTime = 4.1f;
+        private float classDMinMaxQuestionResponseTime = 2.5f;
+        private float classDMaxMaxQuestionResponseTime = 6.2f;
         private int classDMinIntelligence = 50;
         private int classDMaxIntelligence = 60;
         // Class E
-        private float classEMinMinQuestionResponseTime = (float)0.8;
-        private float classEMaxMinQuestionResponseTime = (float)4.1;
-        private float classEMinMaxQuestionResponseTime = (float)2.5;
-        private float classEMaxMaxQuestionResponseTime = (float)6.2;
+        private float classEMinMinQuestionResponseTime = 0.8f;
+        private float classEMaxMinQuestionResponseTime = 4.1f;
+        private float classEMinMaxQuestionResponseTime = 2.5f;
+        private float classEMaxMaxQuestionResponseTime = 6.2f;
         private int classEMinIntelligence = 60;
         private int classEMaxIntelligence = 70;
         // Class F
-        private float classFMinMinQuestionResponseTime = (float)0.8;
-        private float classFMaxMinQuestionResponseTime = (float)4.1;
-        private float classFMinMaxQuestionResponseTime = (float)2.5;
-        private float classFMaxMaxQuestionResponseTime = (float)6.2;
+        private float classFMinMinQuestionResponseTime = 0.8f;
+        private float classFMaxMinQuestionResponseTime = 4.1f;
+        private float classFMinMaxQuestionResponseTime = 2.5f;
+        private float classFMaxMaxQuestionResponseTime = 6.2f;
         private int classFMinIntelligence = 70;
         private int classFMaxIntelligence = 80;
         // Class G
-        private float classGMinMinQuestionResponseTime = (float)0.8;
-        private float classGMaxMinQuestionResponseTime = (float)4.1;
-        private float classGMinMaxQuestionResponseTime = (float)2.5;
-        private float classGMaxMaxQuestionResponseTime = (float)6.2;
+        private float classGMinMinQuestionResponseTime = 0.8f;
+        private float classGMaxMinQuestionResponseTime = 4.1f;
+        private float classGMinMaxQuestionResponseTime = 2.5f;
+        private float classGMaxMaxQuestionResponseTime = 6.2f;
         private int classGMinIntelligence = 80;
         private int classGMaxIntelligence = 90;
         // Class H
-        private float classHMinMinQuestionResponseTime = (float)0.8;
-        private float classHMaxMinQuestionResponseTime = (float)4.1;
-        private float classHMinMaxQuestionResponseTime = (float)2.5;
-        private float classHMaxMaxQuestionResponseTime = (float)6.2;
+        private float classHMinMinQuestionResponseTime = 0.8f;
+        private float classHMaxMinQuestionResponseTime = 4.1f;
+        private float classHMinMaxQuestionResponseTime = 2.5f;
+        private float classHMaxMaxQuestionResponseTime = 6.2f;
         private int classHMinIntelligence = 90;
         private int classHMaxIntelligence = 100;
 
@@ -440,7 +440,7 @@ static class RiderList
     /// <summary>
     /// Scratch counter that is reused for each class while copying into riderList.
     /// </summary>
-    private static int classMountCount;
+    private static int classRiderCount;
     private static bool isInstantiated;
 
     /// <summary>
@@ -478,9 +478,9 @@ static class RiderList
         classARiderList.Add(new Rider(3, "Blck Widow", 1.1f, 2.8f, 30, "AB"));
         // Each class is copied into riderList straight after it is filled. This is what keeps
         // riderList in order A to H.
-        classMountCount = classARiderList.Count;
+        classRiderCount = classARiderList.Count;
 
-        for (int i = 0; i < classMountCount; i++)
+        for (int i = 0; i < classRiderCount; i++)
         {
             riderList.Add(classARiderList[i]);
         }
@@ -490,9 +490,9 @@ static class RiderList
         classBRiderList.Add(new Rider(5, "John", 1.1f, 2.8f, 33, "BA"));
         classBRiderList.Add(new Rider(6, "Big Ben", 1.1f, 2.8f, 37, "BB"));
         classBRiderList.Add(new Rider(7, "Blck Widow", 1.1f, 2.8f, 40, "BB"));
-        classMountCount = classBRiderList.Count;
+        classRiderCount = classBRiderList.Count;
 
-        for (int i = 0; i < classMountCount; i++)
+        for (int i = 0; i < classRiderCount; i++)
         {
             riderList.Add(classBRiderList[i]);
         }
@@ -502,9 +502,9 @@ static class RiderList
         classCRiderList.Add(new Rider(9, "John", 1.1f, 2.8f, 43, "CA"));
         classCRiderList.Add(new Rider(10, "Big Ben", 1.1f, 2.8f, 47, "CB"));
         classCRiderList.Add(new Rider(11, "Blck Widow", 1.1f, 2.8f, 50, "CB"));
-        classMountCount = classCRiderList.Count;
+        classRiderCount = classCRiderList.Count;
 
-        for (int i = 0; i < classMountCount; i++)
+        for (int i = 0; i < classRiderCount; i++)
         {
             riderList.Add(classCRiderList[i]);
         }
@@ -514,9 +514,9 @@ static class RiderList
         classDRiderList.Add(new Rider(13, "John", 2.5f, 2.8f, 53, "DA"));
         classDRiderList.Add(new Rider(14, "Big Ben", 2.5f, 2.8f, 57, "DB"));
         classDRiderList.Add(new Rider(15, "Blck Widow", 2.5f, 2.8f, 60, "DB"));
-        classMountCount = classDRiderList.Count;
+        classRiderCount = classDRiderList.Count;
 
-        for (int i = 0; i < classMountCount; i++)
+        for (int i = 0; i < classRiderCount; i++)
         {
             riderList.Add(classDRiderList[i]);
         }
@@ -526,9 +526,9 @@ static class RiderList
         classERiderList.Add(new Rider(17, "John", 2.8f, 4.8f, 63, "EA"));
         classERiderList.Add(new Rider(18, "Big Ben", 2.8f, 4.8f, 67, "EB"));
         classERiderList.Add(new Rider(19, "Blck Widow", 2.8f, 4.8f, 70, "EB"));
-        classMountCount = classERiderList.Count;
+        classRiderCount = classERiderList.Count;
 
-        for (int i = 0; i < classMountCount; i++)
+        for (int i = 0; i < classRiderCount; i++)
         {
             riderList.Add(classERiderList[i]);
         }
@@ -538,9 +538,9 @@ static class RiderList
         classFRiderList.Add(new Rider(21, "John", 3.5f, 5.2f, 73, "FA"));
         classFRiderList.Add(new Rider(22, "Big Ben", 3.5f, 5.2f, 77, "FB"));
         classFRiderList.Add(new Rider(23, "Blck Widow", 3.5f, 5.2f, 80, "FB"));
-        classMountCount = classFRiderList.Count;
+        classRiderCount = classFRiderList.Count;
 
-        for (int i = 0; i < classMountCount; i++)
+        for (int i = 0; i < classRiderCount; i++)
         {
             riderList.Add(classFRiderList[i]);
         }
@@ -550,9 +550,9 @@ static class RiderList
         classGRiderList.Add(new Rider(25, "John", 4.1f, 5.2f, 83, "GA"));
         classGRiderList.Add(new Rider(26, "Big Ben", 4.1f, 5.2f, 87, "GB"));
         classGRiderList.Add(new Rider(27, "Blck Widow", 4.1f, 5.2f, 90, "GB"));
-        classMountCount = classGRiderList.Count;
+        classRiderCount = classGRiderList.Count;
 
-        for (int i = 0; i < classMountCount; i++)
+        for (int i = 0; i < classRiderCount; i++)
         {
             riderList.Add(classGRiderList[i]);
         }
@@ -562,9 +562,9 @@ static class RiderList
         classHRiderList.Add(new Rider(29, "John", 3.1f, 5.8f, 93, "HA"));
         classHRiderList.Add(new Rider(30, "Big Ben", 3.1f, 5.8f, 97, "HB"));
         classHRiderList.Add(new Rider(31, "Blck Widow", 3.1f, 5.8f, 100, "HB"));
-        classMountCount = classHRiderList.Count;
+        classRiderCount = classHRiderList.Count;
 
-        for (int i = 0; i < classMountCount; i++)
+        for (int i = 0; i < classRiderCount; i++)
         {
             riderList.Add(classHRiderList[i]);
         }
