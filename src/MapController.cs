@@ -32,7 +32,7 @@ public class MapController : MonoBehaviour {
         // 0.5 pixels per unit.
         racePathLenght = RacePathList.racePathList[RacePathList.selectedRacePath].RacePathLenght;
         screenLeftPoint = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).x;
-        screenPointToRacePathRate = Screen.width / racePathLenght * 1f;
+        screenPointToRacePathRate = Screen.width / racePathLenght;
         // Places the racers: the player where it stands, the opponents in lanes below it.
         player.GetComponent<PlayerController>().PlayerInstantiationProcess(player.transform.position);
         GetComponent<OpponentManager>().OpponentInstantiationProcess(player.transform.position, 4f);

@@ -34,7 +34,7 @@ public class OpponentManager : MonoBehaviour {
     {
         // Opponents are spread evenly downward in y from the start position. Example: distance 8
         // with 4 opponents gives a step of 2, placing them at y - 2, y - 4, y - 6 and y - 8.
-        float yDimensionStep = totalDistanceToOrderOpponents / opponentCount * 1f;
+        float yDimensionStep = totalDistanceToOrderOpponents / opponentCount;
         for (int i = 0; i < opponentCount; i++)
         {
 
@@ -51,7 +51,7 @@ public class OpponentManager : MonoBehaviour {
 
             // Each opponent gets a z that is 0.2 further back than the one before, which sets the
             // drawing order between lanes.
-            createdOpponent = Instantiate(opponentHorse, new Vector3(startingPos.x, startingPos.y - (i + 1) * yDimensionStep, startingPos.z - (i + 1) * 0.2f), Quaternion.identity) as GameObject;
+            createdOpponent = Instantiate(opponentHorse, new Vector3(startingPos.x, startingPos.y - (i + 1) * yDimensionStep, startingPos.z - (i + 1) * 0.2f), Quaternion.identity);
             createdOpponent.name = "Opponent" + (i + 1).ToString();
             createdOpponent.AddComponent<OpponentController>();
 
