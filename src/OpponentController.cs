@@ -116,9 +116,9 @@ public class OpponentController : MonoBehaviour {
                 {
                     // Clamp so the bonus never drops below opponentMinBonusSpeed when the max
                     // response time is above 5 seconds.
-                    if (questionAnswerTime > 5f)
+                    if (questionAnswerTime > preDefinedMaxResponseTime)
                     {
-                        questionAnswerTime = 5f;
+                        questionAnswerTime = preDefinedMaxResponseTime;
                     }
 
                     // Bonus falls linearly from max to min as the answer time grows from 0 to 5

@@ -106,7 +106,7 @@ public class PlayerController : MonoBehaviour {
         {
             if (currentMount.name.Equals("Horse" + selectedMountClass))
             {
-                playerMount = Instantiate(currentMount, startingPos, Quaternion.identity) as GameObject;
+                playerMount = Instantiate(currentMount, startingPos, Quaternion.identity);
             }
         }
         playerMount.transform.parent = gameObject.transform;
@@ -114,7 +114,7 @@ public class PlayerController : MonoBehaviour {
         // OpponentFinished, and send it there.
         gameObject.tag = "Receiver";
 
-        playerRider = Instantiate(Resources.Load("RiderPrefabs/RiderHB") as GameObject, startingPos, Quaternion.identity) as GameObject;
+        playerRider = Instantiate(Resources.Load("RiderPrefabs/RiderHB") as GameObject, startingPos, Quaternion.identity);
         playerRider.transform.parent = playerMount.transform;
         playerRider.name = "Jockey";
         playerRider.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -146,9 +146,9 @@ public class PlayerController : MonoBehaviour {
 
         if (doesUserAnsweredcurrentQuestionCorrectly)
         {
-            if (responseTimeForCurrentQuestion > 5f)
+            if (responseTimeForCurrentQuestion > preDefinedMaxResponseTime)
             {
-                responseTimeForCurrentQuestion = 5f;
+                responseTimeForCurrentQuestion = preDefinedMaxResponseTime;
             }
                  
             // Same linear bonus as the opponents: answering at once gives 50% of base speed,
